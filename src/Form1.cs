@@ -152,7 +152,7 @@ namespace klikerinstaller
             {
                 if (!System.IO.Directory.Exists(@"C:\kliker"))
                     System.IO.Directory.CreateDirectory(@"C:\kliker");
-                My.MyProject.Computer.Network.DownloadFile(@"https://downloads.example/kliker.zip", @"C:\kliker\kliker.zip");
+                My.MyProject.Computer.Network.DownloadFile(@"https://downloads.example/kliker.zip", @"C:\kliker\kliker.zip", "", "", false, 100000, true);
                 System.IO.Compression.ZipFile.ExtractToDirectory(@"C:\kliker\kliker.zip", @"C:\kliker");
                 Process.Start(@"C:\kliker\kliker nowa era 2\kliker.exe");
             }
@@ -162,7 +162,7 @@ namespace klikerinstaller
             }
                 catch (Exception f)
                 {
-                    Interaction.MsgBox("Połącz z Internetem", MsgBoxStyle.Critical, "kliker");
+                    Interaction.MsgBox("Połącz z Internetem" + Constants.vbCrLf + ex.Message, MsgBoxStyle.Critical, "kliker");
                 }
             }
         }
