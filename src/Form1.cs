@@ -160,7 +160,7 @@ namespace klikerinstaller
                 try { 
                 Process.Start(@"C:\kliker\kliker nowa era 2\kliker.exe");
             }
-                catch (Exception f)
+                catch (Exception)
                 {
                     Interaction.MsgBox("Połącz z Internetem" + Constants.vbCrLf + ex.Message, MsgBoxStyle.Critical, "kliker");
                 }
@@ -174,7 +174,7 @@ namespace klikerinstaller
                 Process.Start(@"C:\kliker\kliker nowa era 2\kliker.exe");
                 Close();
             }
-            catch (Exception ex)
+            catch (Exception)
             {
             }
         }
